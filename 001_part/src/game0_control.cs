@@ -1,0 +1,89 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Runs the small games one at a time in shuffled or fixed order, and reports total stage time to
+/// the end dialog.
+/// </summary>
+public class game0_control : MonoBehaviour {
+
+	public GameObject[] small;
+	
+	private int progress = 0;
+	public int[] randomArray;
+	public bool playSmallRandom = true;
+	
+	public GameObject pDialog;
+	public GameObject lDialog;
+	public GameObject eDialog;
+	
+	private float startTime;
+	public GameObject adMobInter;
+	
+	void Start () {
+		startTime = Time.time;
+		
+		randomArray = new int[small.Length];
+		for(var i=0; i<small.Length;i++)
+			randomArray[i] = i;
+		
+		if(playSmallRandom)
+			RandomizeArray(randomArray);
+			
+		// The first small game shows after a 0.3 second delay, not at once.
+		StartCoroutine(callSmall());
+	}
+	
+	IEnumerator callSmall() {
+		yield return new WaitForSeconds (0.3f);
+		var theProgress = randomArray[progress];
+		small[theProgress].SetActive(true);
+	}
+	
+	IEnumerator completeSmall() {
+		yield return new WaitForSeconds (0.3f);
+		// Reached by a small game's SendMessage; progress indexes randomArray, so it must stay
+		// below small.Length whenever Update or onResume use it.
+		progress++;
+		if(progress >= small.Length) {
+			adMobInter.GetComponent("adMobInter").SendMessage("showInterestial");
+			eDialog.SetActive(true);
+			
+			// The score is whole seconds since Start, so 59.9 s becomes 59.
+			var endTime = (int)(Time.time - startTime);
+			eDialog.SendMessage("onCall", endTime);
+		} else {
+			StartCoroutine(callSmall());
+		}
+	}
+	
+	void youLose () {
+		adMobInter.GetComponent("adMobInter").SendMessage("showInterestial");
+		audio.Play();
+		
+		lDialog.SetActive(true);
+	}
+	
+	void Update () {
+		if (Input.GetKeyDown(KeyCode.Escape)) {
+			// The pause hides the current small game, and onResume shows it again.
+			small[randomArray[progress]].SetActive(false);
+			pDialog.SetActive(true);
+		}
+	}
+	
+	void onResume (float resumeTime) {
+		small[randomArray[progress]].SetActive(true);
+	}
+	
+	void RandomizeArray(int[] ary) {
+		for (var i = ary.Length - 1; i > 0; i--) {
+			// Random.Range with ints excludes the upper bound, so n is never i and every element
+			// moves.
+			var n = Random.Range(0,i);
+			var temp = ary[i];
+			ary[i] = ary[n];
+			ary[n] = temp;
+		}
+	}
+}

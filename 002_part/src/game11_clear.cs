@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class game11_clear : MonoBehaviour 
+{
+public GameObject control;
+
+void Start ()
+	{
+		// Control sits two levels above this object; Start overwrites any inspector value.
+		GameObject parentObj = (GameObject) transform.gameObject.transform.parent.gameObject;
+		control = (GameObject)parentObj.transform.parent.gameObject;
+	}
+
+void OnClick()
+	{
+		control.GetComponent("game11_small").SendMessage("resetAll");
+	}
+}
