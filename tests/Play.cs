@@ -1,0 +1,34 @@
+// Test helper: a new run of the host's player on a fresh data folder, capturing what it prints.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Play
+{
+	public readonly List<string> Lines = new List<string>();
+	public readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Path.GetRandomFileName());
+
+	public Play(string scene, int seed = 1)
+	{
+		Engine.Output = Lines.Add;
+		Random.seed = seed;
+		Player.Start(scene, DataPath);
+	}
+
+	/// <summary>Runs the commands and returns what they printed.</summary>
+	public string Do(params string[] commands)
+	{
+		int from = Lines.Count;
+		foreach (var c in commands) Player.Run(c);
+		return string.Join("\n", Lines.Skip(from));
+	}
+
+	public string Text(string name) { return Do("show").Split('\n').FirstOrDefault(l => l.StartsWith("text " + name + ": "))?.Substring(7 + name.Length); }
+
+	public bool Active(string name) { return GameObject.Find(name) != null; }
+
+	public T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+}
