@@ -78,9 +78,9 @@ public class game0_control : MonoBehaviour {
 	
 	void RandomizeArray(int[] ary) {
 		for (var i = ary.Length - 1; i > 0; i--) {
-			// Random.Range with ints excludes the upper bound, so n is never i and every element
-			// moves.
-			var n = Random.Range(0,i);
+			// Random.Range with ints excludes the upper bound, so i + 1 lets n be i and an element
+			// may stay.
+			var n = Random.Range(0,i + 1);
 			var temp = ary[i];
 			ary[i] = ary[n];
 			ary[n] = temp;

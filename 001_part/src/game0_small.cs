@@ -133,7 +133,7 @@ public class game0_small : MonoBehaviour {
 	
 	void RandomizeArray(int[] ary) {
 		for (var i = ary.Length - 1; i > 0; i--) {
-			var n = Random.Range(0,i);
+			var n = Random.Range(0,i + 1);
 			var temp = ary[i];
 			ary[i] = ary[n];
 			ary[n] = temp;

@@ -186,7 +186,7 @@ public class game10_control : MonoBehaviour {
 	
 	public void RandomizeArray(int[] arr) {
 		for (var i = arr.Length - 1; i > 0; i--) {
-			var n = Random.Range(0,i);
+			var n = Random.Range(0,i + 1);
 			var temp = arr[i];
 			arr[i] = arr[n];
 			arr[n] = temp;

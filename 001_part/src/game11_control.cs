@@ -76,8 +76,8 @@ public class game11_control : MonoBehaviour {
 	
 	void RandomizeArray(int[] ary) {
 		for (var i = ary.Length - 1; i > 0; i--) {
-			// Exclusive upper bound: n is never i.
-			var n = Random.Range(0,i);
+			// Exclusive upper bound: i + 1 lets n be i.
+			var n = Random.Range(0,i + 1);
 			var temp = ary[i];
 			ary[i] = ary[n];
 			ary[n] = temp;

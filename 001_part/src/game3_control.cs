@@ -80,7 +80,7 @@ public class game3_control : MonoBehaviour {
 	//randomize the array
 	public void RandomizeArray (int[] ary) {
 		for(int i = ary.Length - 1; i > 0; i--){
-			int randomIndex = Random.Range(0,i);
+			int randomIndex = Random.Range(0,i + 1);
 			int temp = ary[i];
 			ary[i] = ary[randomIndex];
 			ary[randomIndex] = temp;

@@ -213,7 +213,7 @@ public class game4 : MonoBehaviour {
 	//randomize the array
 	public void RandomizeArray (int[] arr) {
 		for(int i = arr.Length - 1; i > 0; i--){
-			int randomIndex = Random.Range(0,i);
+			int randomIndex = Random.Range(0,i + 1);
 			int temp = arr[i];
 			arr[i] = arr[randomIndex];
 			arr[randomIndex] = temp;

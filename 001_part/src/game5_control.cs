@@ -102,7 +102,7 @@ public class game5_control : MonoBehaviour {
 	    //iterate over the array in reverse order
 		for (int i = ary.Length - 1; i > 0; i--) {
 	        //pick a random index of the array
-			int rnd = Random.Range(0,i);
+			int rnd = Random.Range(0,i + 1);
 
 	        //create a temporary holder for the current array value
 			int temp = ary[i];

@@ -184,8 +184,8 @@ public class game9_control : MonoBehaviour {
 	/// </summary>
 	public void RandomizeArray(int[] arr){
 		for (var i = arr.Length - 1; i > 0; i--) {
-			// Random.Range(int, int) excludes the upper bound, so r is between 0 and i-1.
-			var r = Random.Range(0, i);
+			// Random.Range(int, int) excludes the upper bound, so r is between 0 and i.
+			var r = Random.Range(0, i + 1);
 			var tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

@@ -20,8 +20,8 @@ public class randomizeArray : MonoBehaviour {
 		int[] array = oriArray;
 		for (int i = array.Length - 1; i > 0; i--) 
 		{
-			// Upper bound i is excluded, so no element stays where it was.
-			int r = Random.Range(0, i);
+			// The upper bound is excluded, so i + 1 lets an element stay where it was.
+			int r = Random.Range(0, i + 1);
 			int tmp = array[i];
 			array[i] = array[r];
 			array[r] = tmp;
