@@ -13,6 +13,13 @@ public static class Player
 	{
 		Engine.Reset(dataPath);
 		Scenes.Register();
+		Load(scene);
+	}
+
+	/// <summary>A stage started here is saved as the current stage, as the menu saves it before loading one.</summary>
+	static void Load(string scene)
+	{
+		if (scene.StartsWith("game") && int.TryParse(scene.Substring(4), out var code)) PlayerPrefs.SetInt("gameCode", code);
 		Engine.Load(int.TryParse(scene, out var index) ? index : (object)scene);
 		Engine.Frame();
 	}
@@ -36,7 +43,7 @@ public static class Player
 				break;
 			case "wait": Frames(Number(rest)); break;
 			case "show": Show(); break;
-			case "load": Engine.Load(int.TryParse(rest, out var index) ? index : (object)rest); Engine.Frame(); break;
+			case "load": Load(rest); break;
 			case "quit": Engine.Print("quit"); Application.Quit(); break;
 			default: Engine.Print("unknown command: " + line); break;
 		}

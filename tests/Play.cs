@@ -28,6 +28,13 @@ public sealed class Play
 
 	public string Text(string name) { return Do("show").Split('\n').FirstOrDefault(l => l.StartsWith("text " + name + ": "))?.Substring(7 + name.Length); }
 
+	/// <summary>Taps the first active object whose label starts with the text.</summary>
+	public string TapText(string text)
+	{
+		var go = Engine.Objects.First(o => (o.GetComponent<UILabel>()?.text ?? o.GetComponent<TextMesh>()?.text)?.StartsWith(text) == true);
+		return Do("tap " + go.name);
+	}
+
 	public bool Active(string name) { return GameObject.Find(name) != null; }
 
 	public T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }

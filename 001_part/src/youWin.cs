@@ -16,6 +16,7 @@ public class youWin : MonoBehaviour {
 	
 	public Sprite[] libMember;
 	public GameObject member;
+	public gplachi achievement;
 	
 	public void onCall(int theScore) {
 		gameCode = PlayerPrefs.GetInt("gameCode");
@@ -60,6 +61,7 @@ public class youWin : MonoBehaviour {
 		}
 		
 		congrat.text = "congratulations";
+		achievement.onCall(false);
 	}
 
 	void Update () {	

@@ -9,6 +9,21 @@ public static partial class Scenes
 	public static void Register()
 	{
 		Engine.AddScene("Home", Home);
+		Engine.AddScene("game0", Game0);
+		Engine.AddScene("game1", Game1);
+		Engine.AddScene("game2", null);
+		Engine.AddScene("game3", Game3);
+		Engine.AddScene("game4", null);
+		Engine.AddScene("game5", Game5);
+		Engine.AddScene("game6", null);
+		Engine.AddScene("game7", null);
+		Engine.AddScene("game8", null);
+		Engine.AddScene("game9", null);
+		Engine.AddScene("game10", null);
+		Engine.AddScene("game11", Game11);
+		Engine.AddScene("game12", null);
+		Engine.AddScene("FeelBeat", null);
+		Engine.AddScene("ftb_play", null);
 	}
 
 	/// <summary>An object, under a parent if given, at a local position.</summary>

@@ -69,7 +69,7 @@ namespace UnityEngine
 		public static void Load(object level)
 		{
 			int index = SceneIndex(level);
-			if (index < 0) { Debug.LogError("Level '" + level + "' couldn't be loaded because it has not been added to the build settings."); return; }
+			if (index < 0 || scenes[index].build == null) { Debug.LogError("Level '" + level + "' couldn't be loaded because it has not been added to the build settings."); return; }
 			Unload();
 			Application.loadedLevel = index;
 			Print("scene loaded: " + scenes[index].name);
