@@ -106,6 +106,6 @@ public static class Player
 			}
 		var taps = Engine.Objects.Where(o => (o.collider2D != null && o.collider2D.enabled) || o.GetComponent<Button>() != null).Select(o => o.name);
 		Engine.Print("tap: " + string.Join(", ", taps));
-		foreach (var r in Engine.GuiButtons) Engine.Print("gui: " + r.x + " " + r.y + " " + r.width + " " + r.height);
+		foreach (var (r, image) in Engine.GuiButtons) Engine.Print("gui: " + r.x + " " + r.y + " " + r.width + " " + r.height + " " + image);
 	}
 }

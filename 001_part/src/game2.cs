@@ -151,8 +151,8 @@ public class game2 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A right answer adds a second and ten right answers win. A wrong one costs a second only
-	/// while more than three remain, otherwise the game is lost.
+	/// A right answer adds a second and ten right answers win. A wrong one costs three seconds
+	/// only while more than three remain, otherwise the game is lost.
 	/// </summary>
 	public void onAnswer (int pick) {
 		btGroupd.SetActive(false);
@@ -169,7 +169,7 @@ public class game2 : MonoBehaviour {
 			}
 		} else {
 			if ((endTime - Time.time) > 3) {
-				endTime -= 1;
+				endTime -= 3;
 				StartCoroutine(makeNewQuestion());
 			}
 			else onResult(false);

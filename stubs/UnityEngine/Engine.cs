@@ -23,13 +23,14 @@ namespace UnityEngine
 		static object pendingLevel;
 		internal static double time;
 		internal static int pendingDownloads;
-		internal static readonly List<Rect> guiButtons = new List<Rect>();
+		internal static readonly List<(Rect, string)> guiButtons = new List<(Rect, string)>();
 
 		/// <summary>Where printed lines go: the host's console, or a test's list.</summary>
 		public static Action<string> Output = Console.WriteLine;
 		public static void Print(string line) { Output(line); }
 		public static bool QuitRequested { get; internal set; }
-		public static IReadOnlyList<Rect> GuiButtons { get { return guiButtons; } }
+		/// <summary>The OnGUI buttons of the last frame, with the name of the picture each shows.</summary>
+		public static IReadOnlyList<(Rect rect, string image)> GuiButtons { get { return guiButtons; } }
 		public static IEnumerable<GameObject> Objects { get { return objects.Where(o => o.activeInHierarchy); } }
 
 		public static void AddScene(string name, Action build) { scenes.Add((name, build)); }

@@ -73,7 +73,7 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, Texture image)
 		{
-			Engine.guiButtons.Add(position);
+			Engine.guiButtons.Add((position, image == null ? "" : image.name));
 			var m = Input.mousePosition;
 			return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(m.x, Screen.height - m.y));
 		}
