@@ -86,9 +86,9 @@ public class game7_control : MonoBehaviour {
 					player[x].clip = songs[usedSongs[x]];
 
 					// Decoys come from the back of the list so they differ from the played songs;
-					// at 19 songs the later turns' slices overlap the front, so turn three reuses
-					// the last three.
-					if (count == 2) {
+					// at 19 songs the fourth turn's slice (count 3) reaches into its own played
+					// songs, so that turn reuses the last three.
+					if (count == 3) {
 
 							options[x+3] = randomArray[randomArray.Length-1-x];
 

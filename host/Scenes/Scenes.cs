@@ -15,9 +15,9 @@ public static partial class Scenes
 		Engine.AddScene("game3", Game3);
 		Engine.AddScene("game4", Game4);
 		Engine.AddScene("game5", Game5);
-		Engine.AddScene("game6", null);
-		Engine.AddScene("game7", null);
-		Engine.AddScene("game8", null);
+		Engine.AddScene("game6", Game6);
+		Engine.AddScene("game7", Game7);
+		Engine.AddScene("game8", Game8);
 		Engine.AddScene("game9", Game9);
 		Engine.AddScene("game10", Game10);
 		Engine.AddScene("game11", Game11);
