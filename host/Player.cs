@@ -95,6 +95,16 @@ public static class Player
 		}
 	}
 
+	/// <summary>The name of the picture an object shows, where it is not the object's own.</summary>
+	static string Picture(GameObject o)
+	{
+		var r = o.GetComponent<SpriteRenderer>();
+		return r == null || !r.enabled || r.sprite == null || r.sprite.name == o.name ? "" : " [" + r.sprite.name + "]";
+	}
+
+	/// <summary>Where to `tapat` an object that shares its name with others.</summary>
+	static string At(GameObject o) { return "@" + o.transform.position.x + "," + (Screen.height - o.transform.position.y); }
+
 	/// <summary>Each active text with its object's name, the objects that can be tapped, the OnGUI buttons.</summary>
 	static void Show()
 	{
@@ -104,8 +114,8 @@ public static class Player
 				var text = c is UILabel l ? l.text : c is TextMesh m ? m.text : c is Text t ? t.text : c is GUIText g && g.enabled ? g.text : null;
 				if (!string.IsNullOrEmpty(text)) Engine.Print("text " + go.name + ": " + text.Replace("\n", " | "));
 			}
-		var taps = Engine.Objects.Where(o => (o.collider2D != null && o.collider2D.enabled) || o.GetComponent<Button>() != null).Select(o => o.name);
-		Engine.Print("tap: " + string.Join(", ", taps));
+		var taps = Engine.Objects.Where(o => (o.collider2D != null && o.collider2D.enabled) || o.GetComponent<Button>() != null).ToList();
+		Engine.Print("tap: " + string.Join(", ", taps.Select(o => o.name + Picture(o) + (taps.Count(t => t.name == o.name) > 1 ? At(o) : ""))));
 		foreach (var (r, image) in Engine.GuiButtons) Engine.Print("gui: " + r.x + " " + r.y + " " + r.width + " " + r.height + " " + image);
 	}
 }

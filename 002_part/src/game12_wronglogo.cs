@@ -10,10 +10,10 @@ public class game12_wronglogo : MonoBehaviour {
 	public GameObject theControl;
 
 	void Start () {
-        // Integer Random.Range excludes the upper bound, so the last sign is never chosen.
-        theCorrectOne = Random.Range(0, signs.Length - 1);
-        // Picks from logo index signs.Length upward, excluding the final logo.
-        int ranLogo = signs.Length + Random.Range(0, logo.Length - signs.Length - 1);
+        // Integer Random.Range excludes the upper bound, so any sign can be chosen.
+        theCorrectOne = Random.Range(0, signs.Length);
+        // Picks from logo index signs.Length upward, up to the final logo.
+        int ranLogo = signs.Length + Random.Range(0, logo.Length - signs.Length);
         signs[theCorrectOne].GetComponent<SpriteRenderer>().sprite = logo[ranLogo];
 	}
 

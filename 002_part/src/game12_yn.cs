@@ -64,9 +64,9 @@ public class game12_yn : MonoBehaviour {
 			for(var i=0;i<choice.Length;i++){
 				if(choice[i] == Physics2D.OverlapPoint(position)){
 					playing = false;
-					// A tap counts as right when the index differs from correct[theRandom], so
-					// correct holds the index of the wrong button.
-					if(i != correct[theRandom]){  // right choice
+					// A tap counts as right when the index equals correct[theRandom], 0 being yes
+					// as in game2.
+					if(i == correct[theRandom]){  // right choice
 						cover.SetActive(true);
 						smallControl.SendMessage("onCorrectSmall");
 					}else{ // wrong choice

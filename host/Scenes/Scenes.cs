@@ -21,7 +21,7 @@ public static partial class Scenes
 		Engine.AddScene("game9", Game9);
 		Engine.AddScene("game10", Game10);
 		Engine.AddScene("game11", Game11);
-		Engine.AddScene("game12", null);
+		Engine.AddScene("game12", Game12);
 		Engine.AddScene("FeelBeat", null);
 		Engine.AddScene("ftb_play", null);
 	}
@@ -71,7 +71,12 @@ public static partial class Scenes
 
 	static Sprite Blank(string name) { return new Sprite { name = name }; }
 
-	static Sprite[] Blanks(string name, int count) { return Array.ConvertAll(new int[count], _ => Blank(name)); }
+	static Sprite[] Blanks(string name, int count)
+	{
+		var sprites = new Sprite[count];
+		for (int i = 0; i < count; i++) sprites[i] = Blank(name + i);
+		return sprites;
+	}
 
 	static AudioClip[] Clips(string name, int count)
 	{
