@@ -99,7 +99,8 @@ public static class Player
 	static string Picture(GameObject o)
 	{
 		var r = o.GetComponent<SpriteRenderer>();
-		return r == null || !r.enabled || r.sprite == null || r.sprite.name == o.name ? "" : " [" + r.sprite.name + "]";
+		var sprite = r != null && r.enabled ? r.sprite : o.GetComponent<Image>()?.sprite;
+		return sprite == null || sprite.name == o.name ? "" : " [" + sprite.name + "]";
 	}
 
 	/// <summary>Where to `tapat` an object that shares its name with others.</summary>

@@ -138,6 +138,7 @@ public class gamePreload : MonoBehaviour
         StaticBatchingUtility.Combine (oGroup);
         gControl = this.GetComponent<playControl> ();
         gControl.moveSpeed = this.moveSpeed;
+        gControl.setStarStep (beatTime.Length);
         //set name of music
         songNameSet ();
         // The start button appears only after the mp3 has loaded.

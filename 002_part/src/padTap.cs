@@ -30,8 +30,8 @@ public class padTap : MonoBehaviour
                         holding = true;
                         onTap ();
                     }
-                    // holding is cleared only on Canceled; Ended leaves it set.
-                    if (Input.touches [i].phase == TouchPhase.Canceled) {
+                    // holding is cleared when the finger lifts or the touch is canceled.
+                    if (Input.touches [i].phase == TouchPhase.Ended || Input.touches [i].phase == TouchPhase.Canceled) {
                         holding = false;
                     }
                     break;

@@ -159,7 +159,7 @@ public class playControl : MonoBehaviour
         _gameUI.SetActive (false);
         pGroup.SetActive (false);
         // One star for any hit, two for half of totalTap, three for two thirds; with 30 notes, 15
-        // and 20 hits. With totalTap 0 every round gets three.
+        // and 20 hits.
         int numStar = 0;
         if (successTap > 0) {
             numStar = 1;

@@ -22,8 +22,8 @@ public static partial class Scenes
 		Engine.AddScene("game10", Game10);
 		Engine.AddScene("game11", Game11);
 		Engine.AddScene("game12", Game12);
-		Engine.AddScene("FeelBeat", null);
-		Engine.AddScene("ftb_play", null);
+		Engine.AddScene("FeelBeat", FeelBeat);
+		Engine.AddScene("ftb_play", FtbPlay);
 	}
 
 	/// <summary>An object, under a parent if given, at a local position.</summary>

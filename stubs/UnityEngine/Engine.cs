@@ -97,7 +97,8 @@ namespace UnityEngine
 				var hit = Physics2D.OverlapPoint(Input.mousePosition);
 				if (hit != null) SendMessage(hit.gameObject, "OnMouseDown", null, false);
 			}
-			Input.RunClicks();
+			try { Input.TakeClicks()?.Invoke(); }
+			catch (Exception e) { Report(e); }
 			foreach (var b in behaviours)
 				if (Alive(b) && !b.started) { b.started = true; var r = Call(b, "Start", null); if (r is IEnumerator e) StartCoroutine(b, e); }
 			foreach (var b in behaviours) if (Alive(b)) Call(b, "Update", null);

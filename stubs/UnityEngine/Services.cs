@@ -128,7 +128,7 @@ namespace UnityEngine
 		public static void Release() { up = true; held = false; }
 		public static void Key(string name, bool pressed) { (pressed ? keysDown : keysUp).Add(Key(name)); }
 		public static void SetTouches(Touch[] list) { touchList = list; }
-		internal static void RunClicks() { var c = clicks; clicks = null; c?.Invoke(); }
+		internal static Action TakeClicks() { var c = clicks; clicks = null; return c; }
 		internal static void EndFrame() { down = up = false; keysDown.Clear(); keysUp.Clear(); touchList = new Touch[0]; }
 		internal static void Clear() { EndFrame(); held = false; clicks = null; }
 	}
