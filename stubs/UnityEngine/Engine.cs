@@ -276,7 +276,7 @@ namespace UnityEngine
 		{
 			foreach (var f in from.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
-				if (f.IsNotSerialized || f.IsInitOnly) continue;
+				if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly) continue;
 				var value = f.GetValue(from);
 				if (value is Object o && map.TryGetValue(o, out var mapped)) value = mapped;
 				else if (value is Array a)
