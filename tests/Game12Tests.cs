@@ -84,11 +84,7 @@ public class Game12Tests
 		Assert.True(Control.roundGames[round + 1].activeSelf);
 	}
 
-	static void Lost(Play play, string output)
-	{
-		Assert.True(play.Active("loseDialog"));
-		Assert.Contains("ad shown: AdMob interstitial", output);
-	}
+	static void Lost(Play play, string output) { play.Ended(output, "loseDialog"); }
 
 	[Theory]
 	[InlineData(0)] [InlineData(1)] [InlineData(2)] [InlineData(3)] [InlineData(4)] [InlineData(5)]
@@ -205,9 +201,7 @@ public class Game12Tests
 		Assert.False(play.Active("resu"));
 		play.Do("wait 0.7");
 		Assert.False(play.Active("firework(Clone)"));
-		var output = play.Do("wait 1.2");
-		Assert.True(play.Active("eDialog"));
-		Assert.Contains("ad shown: AdMob interstitial", output);
+		play.Ended(play.Do("wait 1.2"), "eDialog");
 	}
 
 	[Fact]

@@ -5,33 +5,25 @@ using Xunit;
 
 public class PictureTests
 {
-	static T Control<T>() where T : Component { return GameObject.Find("control").GetComponent<T>(); }
-
-	static void Ended(Play play, string output, string dialog)
-	{
-		Assert.True(play.Active(dialog));
-		Assert.Contains("ad shown: AdMob interstitial", output);
-	}
-
 	[Fact]
 	public void Game6IsWonByFiveFindsInEachPictureAndAFindCountsOnceInBoth()
 	{
 		var play = new Play("game6");
-		var c = Control<game6_control>();
+		var c = Play.Control<game6_control>();
 		string output = play.Do("wait 0.4", "tap spot0", "tap spot0");
 		Assert.Equal(1, c.found);
 		Assert.True(GameObject.Find("picture/spot0").renderer.enabled);
 		Assert.True(GameObject.Find("twin/spot0").renderer.enabled);
 		output += play.Do("tap spot1", "tap spot2", "tap spot3", "tap spot4", "wait 0.7");
 		output += play.Do("tap spot0", "tap spot1", "tap spot2", "tap spot3", "tap spot4", "wait 0.4");
-		Ended(play, output, "youWin");
+		play.Ended(output, "youWin");
 	}
 
 	[Fact]
 	public void Game6WrongTapsCostTwoSecondsPauseKeepsTheTimeAndTheClockLoses()
 	{
 		var play = new Play("game6");
-		var c = Control<game6_control>();
+		var c = Play.Control<game6_control>();
 		play.Do("wait 0.4");
 		float left = c.endTime - Time.time;
 		play.Do("tap picture");
@@ -41,16 +33,16 @@ public class PictureTests
 		Assert.InRange(c.endTime - Time.time, left - 0.1f, left);
 		play.Do("wait 57");
 		Assert.InRange(c.endTime - Time.time, 0, 2);
-		Ended(play, play.Do("tap picture"), "lDialog");
+		play.Ended(play.Do("tap picture"), "lDialog");
 
 		play.Do("load game6");
-		Ended(play, play.Do("wait 61.3"), "lDialog");
+		play.Ended(play.Do("wait 61.3"), "lDialog");
 	}
 
 	/// <summary>Plays a turn of game7: the played songs (or, if not, the decoys) are picked.</summary>
 	static string Game7Turn(Play play, bool right)
 	{
-		var c = Control<game7_control>();
+		var c = Play.Control<game7_control>();
 		var shown = Enumerable.Range(0, 6).Select(i => play.Text("name" + i)).ToList();
 		Assert.Equal(6, shown.Distinct().Count());
 		var picks = Enumerable.Range(0, 6).Where(i => c.usedSongs.Contains(c.options[i]) == right);
@@ -68,14 +60,14 @@ public class PictureTests
 			Assert.Equal("turn " + turn + "/5 - found " + turn * 3 + "/12", play.Text("info"));
 			output += play.Do("wait 2.1");
 		}
-		Ended(play, output, "youWin");
+		play.Ended(output, "youWin");
 	}
 
 	[Fact]
 	public void Game7CountsANamePickedTwiceOnceAndFiveShortTurnsLose()
 	{
 		var play = new Play("game7");
-		var c = Control<game7_control>();
+		var c = Play.Control<game7_control>();
 		play.Do("wait 0.55");
 		int played = Enumerable.Range(0, 6).First(i => c.usedSongs.Contains(c.options[i]));
 		play.Do("tap name" + played, "tap name" + played);
@@ -83,24 +75,24 @@ public class PictureTests
 		string output = "";
 		for (int turn = 1; turn <= 5; turn++) output += Game7Turn(play, false) + play.Do("wait 2.1");
 		Assert.Equal(1, c.found);
-		Ended(play, output, "lDialog");
+		play.Ended(output, "lDialog");
 	}
 
 	[Fact]
 	public void Game8IsWonByTheHiddenCardAfterTheShow()
 	{
 		var play = new Play("game8");
-		var c = Control<game8_control>();
+		var c = Play.Control<game8_control>();
 		play.Do("wait 6");
 		Assert.False(play.Active("buttons"));
-		Ended(play, play.Do("wait 1.5", "tap card" + c.theNumber, "wait 2.1"), "youWin");
+		play.Ended(play.Do("wait 1.5", "tap card" + c.theNumber, "wait 2.1"), "youWin");
 	}
 
 	[Fact]
 	public void Game8ShowsLowerAndHigherGuessesInTheirRowsAndThreeMissesLose()
 	{
 		var play = new Play("game8", seed: 5);
-		var c = Control<game8_control>();
+		var c = Play.Control<game8_control>();
 		Assert.InRange(c.theNumber, 1, 5);
 		play.Do("wait 7.5", "tap card" + (c.theNumber - 1), "wait 0.6");
 		Assert.True(GameObject.Find("less/lessCard0").renderer.enabled);
@@ -109,6 +101,6 @@ public class PictureTests
 		Assert.True(GameObject.Find("more/moreCard0").renderer.enabled);
 		Assert.Equal("guess the card i picked - you have only 1 chance left!", play.Text("info"));
 		int third = Enumerable.Range(0, 7).First(i => System.Math.Abs(i - c.theNumber) > 1);
-		Ended(play, play.Do("tap card" + third, "wait 1.6"), "lDialog");
+		play.Ended(play.Do("tap card" + third, "wait 1.6"), "lDialog");
 	}
 }

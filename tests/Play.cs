@@ -38,4 +38,13 @@ public sealed class Play
 	public bool Active(string name) { return GameObject.Find(name) != null; }
 
 	public T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+
+	public static T Control<T>() where T : Component { return GameObject.Find("control").GetComponent<T>(); }
+
+	/// <summary>The stage ended on the dialog, with an interstitial shown.</summary>
+	public void Ended(string output, string dialog)
+	{
+		Xunit.Assert.True(Active(dialog));
+		Xunit.Assert.Contains("ad shown: AdMob interstitial", output);
+	}
 }

@@ -7,15 +7,11 @@ public class StageTests
 {
 	static void Won(Play play, string output)
 	{
+		play.Ended(output, "youWin");
 		Assert.Equal("congratulations", play.Text("congrat"));
-		Assert.Contains("ad shown: AdMob interstitial", output);
 	}
 
-	static void Lost(Play play, string output)
-	{
-		Assert.True(play.Active("lDialog"));
-		Assert.Contains("ad shown: AdMob interstitial", output);
-	}
+	static void Lost(Play play, string output) { play.Ended(output, "lDialog"); }
 
 	static string PlayGame0Piece(Play play)
 	{

@@ -84,7 +84,7 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient();
 		readonly CancellationTokenSource cancel = new CancellationTokenSource();
 		volatile bool done;
-		public string url { get; }
+		readonly string url;
 		public bool isDone { get { return done; } }
 		public float progress { get; private set; }
 		public string error { get; private set; }

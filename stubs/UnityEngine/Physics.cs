@@ -29,7 +29,7 @@ namespace UnityEngine
 
 	public static class Physics2D
 	{
-		public static Vector2 gravity = new Vector2(0, -9.81f);
+		static readonly Vector2 gravity = new Vector2(0, -9.81f);
 
 		internal static IEnumerable<Collider2D> Colliders()
 		{

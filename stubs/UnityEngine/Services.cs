@@ -173,7 +173,7 @@ namespace UnityEngine.SocialPlatforms
 
 namespace UnityEngine
 {
-	/// <summary>Sign-in stand-in: the player is always signed in; reports are recorded and printed.</summary>
+	/// <summary>Sign-in stand-in: the player is always signed in; reports are printed.</summary>
 	public static class Social
 	{
 		sealed class LocalUser : SocialPlatforms.ILocalUser
@@ -182,11 +182,8 @@ namespace UnityEngine
 		}
 
 		public static SocialPlatforms.ILocalUser localUser { get; } = new LocalUser();
-		public static readonly List<string> reported = new List<string>();
-
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
-			reported.Add(achievementID);
 			Engine.Print("achievement reported: " + achievementID + " " + progress.ToString(CultureInfo.InvariantCulture));
 			callback(true);
 		}
