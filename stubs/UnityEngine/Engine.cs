@@ -104,7 +104,7 @@ namespace UnityEngine
 			foreach (var b in behaviours) if (Alive(b)) Call(b, "Update", null);
 			foreach (var r in routines.ToList())
 				if (!Alive(r.owner, false)) routines.Remove(r);
-				else if (r.Ready(frame)) r.Advance(frame);
+				else if (routines.Contains(r) && r.Ready(frame)) r.Advance(frame);
 			guiButtons.Clear();
 			foreach (var b in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
 				if (Alive(b)) Call(b, "OnGUI", null);
