@@ -10,12 +10,19 @@ public class FeelBeatTests
 {
 	static string Songs(Play play) { return Path.Combine(play.DataPath, "downloadsongs"); }
 
-	/// <summary>The scene FeelBeat, with the given songs' mp3 files already downloaded.</summary>
-	static Play List(params string[] downloaded)
+	/// <summary>A new run with the given songs' mp3 files already downloaded.</summary>
+	internal static Play Downloaded(params string[] songs)
 	{
 		var play = new Play("Home");
 		Directory.CreateDirectory(Songs(play));
-		foreach (var song in downloaded) File.Copy(Path.Combine(System.AppContext.BaseDirectory, "songs", song + ".mp3"), Path.Combine(Songs(play), song + ".mp3"));
+		foreach (var song in songs) File.Copy(Path.Combine(System.AppContext.BaseDirectory, "songs", song + ".mp3"), Path.Combine(Songs(play), song + ".mp3"));
+		return play;
+	}
+
+	/// <summary>The scene FeelBeat, with the given songs already downloaded.</summary>
+	static Play List(params string[] downloaded)
+	{
+		var play = Downloaded(downloaded);
 		play.Do("load FeelBeat");
 		return play;
 	}
@@ -95,10 +102,7 @@ public class FtbPlayTests
 	/// <summary>ftb_play on a downloaded song, its mp3 loaded.</summary>
 	static Play Song(int pick)
 	{
-		var play = new Play("Home");
-		var songs = Path.Combine(play.DataPath, "downloadsongs");
-		Directory.CreateDirectory(songs);
-		File.Copy(Path.Combine(System.AppContext.BaseDirectory, "songs", "song" + (pick + 1) + ".mp3"), Path.Combine(songs, "song" + (pick + 1) + ".mp3"));
+		var play = FeelBeatTests.Downloaded("song" + (pick + 1));
 		PlayerPrefs.SetInt("FTB_songPick", pick);
 		PlayerPrefs.SetString("ftb_fileName", "song" + (pick + 1));
 		play.Do("load ftb_play");
