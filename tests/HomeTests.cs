@@ -28,6 +28,7 @@ public class HomeTests
 		play.Do("load Home");
 		Assert.True(play.Active("bonusGame"));
 		Assert.Equal(1f, play.Get<SpriteRenderer>("level12").color.a);
+		Assert.Contains("scene loaded: FeelBeat", play.Do("tap bonusGame"));
 	}
 
 	[Fact]

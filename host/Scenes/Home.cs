@@ -1,6 +1,7 @@
-// Host scene 0, Home: the level menu (homeControl), the rules screen (pregame), the intro music
-// and the banner ad.
+// Host scene 0, Home: the level menu (homeControl), the rules screen (pregame), the bonus game's
+// button to FeelBeat, the intro music and the banner ad.
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -15,7 +16,8 @@ public static partial class Scenes
 			home.levels[i] = Pic("level" + i, home.firstView, -6 + i % 5 * 3, 3 - i / 5 * 2.5f, 2);
 			home.button[i] = home.levels[i].collider2D;
 		}
-		home.bonusGame = Pic("bonusGame", null, 6, -3, 0, false);
+		home.bonusGame = Pic("bonusGame", null, 6, -3, 1.5f, false);
+		Add<Button>(home.bonusGame).onClick.AddListener(() => Application.LoadLevel("FeelBeat"));
 		home.prBack = Pic("prBack", null, 0, 0, 0, false);
 		home.prName = Pic("prName", null, 0, 4, 0, false);
 
