@@ -1,5 +1,5 @@
-// Stand-in for the NGUI add-on: UILabel (text), UICamera (sends OnClick to the object tapped, on
-// release) and UIButtonMessage (forwards OnClick to a target's method).
+// Stand-in for the NGUI add-on: UILabel (text), UICamera (sends OnClick, on release, to the object
+// that was under the press when it began) and UIButtonMessage (forwards OnClick to a target's method).
 using UnityEngine;
 
 public class UILabel : MonoBehaviour
@@ -13,11 +13,7 @@ public class UICamera : MonoBehaviour
 
 	void Update()
 	{
-		if (Input.GetMouseButtonDown(0))
-		{
-			var hit = Physics2D.OverlapPoint(Input.mousePosition);
-			pressed = hit == null ? null : hit.gameObject;
-		}
+		if (Input.GetMouseButtonDown(0)) pressed = Engine.pressed;
 		if (Input.GetMouseButtonUp(0) && pressed != null)
 		{
 			Engine.SendMessage(pressed, "OnClick", null, false);

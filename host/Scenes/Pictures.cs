@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>Each piece: "picture" (a wrong tap there goes to onTapWrong) and "twin", each with spots spot0..4.</summary>
+	/// <summary>Each piece: "picture" (a wrong tap there goes to onTapWrong) and "twin", each with spots spot0..4 that mark each other found.</summary>
 	static void Game6()
 	{
 		var s = NewStage();
@@ -25,9 +25,8 @@ public static partial class Scenes
 					var spot = Pic("spot" + i, side, i % 3 * 2 - 2, i < 3 ? 2 : -2, 1);
 					spot.transform.localPosition = new Vector3(spot.transform.localPosition.x, spot.transform.localPosition.y, -0.1f);
 					spot.renderer.enabled = false;
-					if (side != picture) continue;
 					var found = Add<game6_found>(spot);
-					found.clone = twin;
+					found.clone = side == picture ? twin : picture;
 					found.control = s.control;
 				}
 		}

@@ -23,6 +23,8 @@ namespace UnityEngine
 		static object pendingLevel;
 		internal static double time;
 		internal static int pendingDownloads;
+		/// <summary>The object under the press when it began, before its OnMouseDown ran.</summary>
+		internal static GameObject pressed;
 		internal static readonly List<(Rect, string)> guiButtons = new List<(Rect, string)>();
 
 		/// <summary>Where printed lines go: the host's console, or a test's list.</summary>
@@ -95,6 +97,7 @@ namespace UnityEngine
 			if (Input.GetMouseButtonDown(0))
 			{
 				var hit = Physics2D.OverlapPoint(Input.mousePosition);
+				pressed = hit == null ? null : hit.gameObject;
 				if (hit != null) SendMessage(hit.gameObject, "OnMouseDown", null, false);
 			}
 			try { Input.TakeClicks()?.Invoke(); }
