@@ -95,18 +95,27 @@ public static class Player
 		}
 	}
 
-	/// <summary>The name of the picture an object shows, where it is not the object's own.</summary>
-	static string Picture(GameObject o)
+	/// <summary>The sprite and colour an object shows through an enabled SpriteRenderer or UI Image, or null.</summary>
+	static (Sprite sprite, Color color)? Seen(GameObject o)
 	{
 		var r = o.GetComponent<SpriteRenderer>();
-		var sprite = r != null && r.enabled ? r.sprite : o.GetComponent<Image>()?.sprite;
-		return sprite == null || sprite.name == o.name ? "" : " [" + sprite.name + "]";
+		if (r != null && r.enabled) return (r.sprite, r.color);
+		var image = o.GetComponent<Image>();
+		return image != null && image.enabled ? (image.sprite, image.color) : null;
+	}
+
+	/// <summary>The name of the picture an object shows, where it is not the object's own, and " (dim)" below full alpha.</summary>
+	static string Picture(GameObject o)
+	{
+		if (!(Seen(o) is var (sprite, color))) return "";
+		return (sprite == null || sprite.name == o.name ? "" : " [" + sprite.name + "]") + (color.a < 1 ? " (dim)" : "");
 	}
 
 	/// <summary>Where to `tapat` an object that shares its name with others.</summary>
 	static string At(GameObject o) { return "@" + o.transform.position.x + "," + (Screen.height - o.transform.position.y); }
 
-	/// <summary>Each active text with its object's name, the objects that can be tapped, the OnGUI buttons.</summary>
+	/// <summary>Each active text with its object's name, the objects that can be tapped, the other pictures, the
+	/// clips playing, the OnGUI buttons.</summary>
 	static void Show()
 	{
 		foreach (var go in Engine.Objects.ToList())
@@ -117,6 +126,8 @@ public static class Player
 			}
 		var taps = Engine.Objects.Where(o => (o.collider2D != null && o.collider2D.enabled) || o.GetComponent<Button>() != null).ToList();
 		Engine.Print("tap: " + string.Join(", ", taps.Select(o => o.name + Picture(o) + (taps.Count(t => t.name == o.name) > 1 ? At(o) : ""))));
+		Engine.Print("see: " + string.Join(", ", Engine.Objects.Where(o => !taps.Contains(o) && Seen(o) != null).Select(o => o.name + Picture(o))));
+		Engine.Print("hear: " + string.Join(", ", Engine.Objects.SelectMany(o => o.GetComponents<AudioSource>()).Where(a => a.isPlaying).Select(a => a.clip.name)));
 		foreach (var (r, image) in Engine.GuiButtons) Engine.Print("gui: " + r.x + " " + r.y + " " + r.width + " " + r.height + " " + image);
 	}
 }

@@ -41,7 +41,7 @@ public static partial class Scenes
 	{
 		var s = NewStage();
 		var c = Add<game7_control>(s.control);
-		c.songs = Clips("song", 19);
+		c.songs = Songs();
 		c.playBtn = Pic("play", null, 0, 3, 1.5f, false);
 		c.names = new UILabel[6];
 		c.nameBack = new GameObject[6];

@@ -58,7 +58,7 @@ public static partial class Scenes
 		var s = NewStage();
 		var c = Add<game10_control>(s.control);
 		Add<UICamera>(Obj("uiCamera"));
-		c.songs = Clips("song", 19);
+		c.songs = Songs();
 		c.sound = Clips("answer", 2);
 		c.countScale = Pic("countScale", null, 6, 0, 0, false);
 		var buttons = Obj("buttons", null, 0, 0, 0, false);

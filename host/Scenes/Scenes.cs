@@ -84,4 +84,11 @@ public static partial class Scenes
 		for (int i = 0; i < count; i++) clips[i] = AudioClip.Create(name + i, 1);
 		return clips;
 	}
+
+	/// <summary>The song clips of game7, game10 and game12's song round, named by their titles in the order of their songName arrays.</summary>
+	static AudioClip[] Songs()
+	{
+		return Array.ConvertAll(new[] { "Overdose", "MAMA", "Growl", "3.6.5", "XOXO", "Baby Don't Cry", "Black Pearl", "Dont Go", "Heart Attack", "Let Out The Beast",
+			"Lucky", "Miracles In December", "My Lady", "My Turn To Cry", "History", "The First Snow", "Wolf", "Love Love Love", "The Star" }, title => AudioClip.Create(title, 1));
+	}
 }

@@ -194,7 +194,7 @@ public static partial class Scenes
 		Add<randomizeArray>(songRound);
 		Add<AudioSource>(songRound);
 		var song = Add<game12_song>(songRound);
-		song.songs = Clips("song", 19);
+		song.songs = Songs();
 		song.options = Answers(songRound, "title", 0);
 		song.correctCover = Pic("songCover", songRound, 0, 0, 0, false);
 		song.smallControl = round;
