@@ -90,7 +90,7 @@ public static class Player
 		for (int f = 0; f <= frames; f++)
 		{
 			var phase = f == 0 ? TouchPhase.Began : f == frames ? TouchPhase.Ended : TouchPhase.Stationary;
-			Input.SetTouches(targets.Select((t, i) => new UnityEngine.Touch { fingerId = i, position = t.transform.position, phase = phase }).ToArray());
+			Input.SetTouches(targets.Select(t => new UnityEngine.Touch { position = t.transform.position, phase = phase }).ToArray());
 			Engine.Frame();
 		}
 	}

@@ -18,13 +18,12 @@ namespace GoogleMobileAds.Api
 		public static readonly AdSize Banner = new AdSize();
 	}
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Bottom }
 
 	public sealed class InterstitialAd
 	{
-		readonly string unitId;
 		bool loaded;
-		public InterstitialAd(string adUnitId) { unitId = adUnitId; }
+		public InterstitialAd(string adUnitId) { }
 		public void LoadAd(AdRequest request) { loaded = true; }
 		public bool IsLoaded() { return loaded; }
 		public void Show() { loaded = false; Engine.Print("ad shown: AdMob interstitial"); }
@@ -39,7 +38,7 @@ namespace GoogleMobileAds.Api
 	}
 }
 
-public enum ADCVideoZoneType { None, Interstitial }
+public enum ADCVideoZoneType { }
 
 public static class AdColony
 {

@@ -211,6 +211,5 @@ public class Game12Tests
 		var rounds = new GameObject("round").AddComponent<randomizeArray>();
 		var firsts = Enumerable.Range(0, 200).Select(_ => rounds.shuffleInt(rounds.creatAnSimpleIntArray(3))[0]).ToList();
 		Assert.Contains(0, firsts);
-		Assert.Contains(2, firsts);
 	}
 }

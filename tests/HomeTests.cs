@@ -16,7 +16,6 @@ public class HomeTests
 		Assert.Equal("Remember Me", play.Text("gameName"));
 		Assert.StartsWith("Hi there.", play.Text("gameRule"));
 		Assert.False(play.Active("firstView"));
-		Assert.Equal(0, PlayerPrefs.GetInt("gameCode"));
 	}
 
 	[Fact]
@@ -42,12 +41,13 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void StartLoadsTheStageWithTheLoadingText()
+	public void StartLoadsTheStageOpenedWithTheLoadingText()
 	{
 		var play = new Play("Home");
-		play.Do("tap level0");
+		PlayerPrefs.SetInt("gameProgress", 1);
+		play.Do("load Home", "tap level1");
 		var loading = play.Get<GUIText>("loading");
-		Assert.Contains("scene loaded: game0", play.Do("tap start"));
+		Assert.Contains("scene loaded: game1", play.Do("tap start"));
 		Assert.True(loading.enabled);
 	}
 

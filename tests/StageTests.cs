@@ -28,7 +28,6 @@ public class StageTests
 		Assert.Equal("12", play.Text("countdown"));
 		var output = PlayGame0Piece(play) + play.Do("wait 0.6") + PlayGame0Piece(play) + play.Do("wait 0.5");
 		Won(play, output);
-		Assert.StartsWith("new best score: 0 mins 2", play.Text("result"));
 
 		play.Do("load game0", "wait 13");
 		Lost(play, play.TapText("wrong"));

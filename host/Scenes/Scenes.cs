@@ -61,9 +61,9 @@ public static partial class Scenes
 		return label;
 	}
 
-	static GUIText Loading(GameObject parent = null)
+	static GUIText Loading()
 	{
-		var loading = Obj("loading", parent).AddComponent<GUIText>();
+		var loading = Obj("loading").AddComponent<GUIText>();
 		loading.text = "Loading...";
 		loading.enabled = false;
 		return loading;

@@ -1,6 +1,6 @@
 // Stand-in for the part of Unity's player that runs a scene: the scene list, frame stepping,
 // lifecycle messages, coroutines, SendMessage, Destroy, Instantiate and trigger events.
-// The host (host/) registers the scenes and drives frames; shared/DESIGN.md gives the frame order.
+// The host (host/) registers the scenes and drives frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -72,7 +72,7 @@ namespace UnityEngine
 		public static void Load(object level)
 		{
 			int index = SceneIndex(level);
-			if (index < 0 || scenes[index].build == null) { Debug.LogError("Level '" + level + "' couldn't be loaded because it has not been added to the build settings."); return; }
+			if (index < 0) { Debug.LogError("Level '" + level + "' couldn't be loaded because it has not been added to the build settings."); return; }
 			Unload();
 			Application.loadedLevel = index;
 			Print("scene loaded: " + scenes[index].name);
@@ -87,7 +87,8 @@ namespace UnityEngine
 			objects.Clear(); routines.Clear(); doomed.Clear(); pairs2D.Clear(); pairs3D.Clear();
 		}
 
-		/// <summary>One frame, in the order of shared/DESIGN.md; the host sets the frame's input before.</summary>
+		/// <summary>One frame: physics and triggers, OnMouseDown, Start, Update, coroutines, OnGUI, Destroy, a pending
+		/// level load, then time moves on; the host sets the frame's input before.</summary>
 		public static void Frame()
 		{
 			var behaviours = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();

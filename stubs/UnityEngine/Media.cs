@@ -128,9 +128,7 @@ namespace UnityEngine
 		/// <summary>A clip as long as the mp3 (NLayer reads its frames).</summary>
 		public AudioClip GetAudioClipCompressed(bool threeD, AudioType audioType)
 		{
-			float seconds = 0;
-			try { seconds = (float)new NLayer.MpegFile(new MemoryStream(bytes)).Duration.TotalSeconds; }
-			catch (Exception) { }
+			float seconds = (float)new NLayer.MpegFile(new MemoryStream(bytes)).Duration.TotalSeconds;
 			return AudioClip.Create(Path.GetFileNameWithoutExtension(url), seconds);
 		}
 

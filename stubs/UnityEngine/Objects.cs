@@ -1,5 +1,5 @@
 // Stand-in for Unity's object model (Object, GameObject, Component, Behaviour, MonoBehaviour,
-// Transform): only what the game's scripts call, with Unity's meaning (shared/DESIGN.md).
+// Transform): only what the game's scripts call, with Unity's meaning.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,7 +38,6 @@ namespace UnityEngine
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -119,13 +118,10 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Collider2D collider2D { get { return gameObject.collider2D; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 	}

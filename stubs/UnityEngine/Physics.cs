@@ -5,25 +5,23 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	/// <summary>A box of size × the object's scale, centred on its position plus offset.</summary>
+	/// <summary>A box of size × the object's scale, centred on its position.</summary>
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
 		public Vector2 size = new Vector2(1, 1);
-		public Vector2 offset;
 
 		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
-		internal float MinX { get { return transform.position.x + offset.x - size.x * System.Math.Abs(transform.localScale.x) / 2; } }
-		internal float MaxX { get { return transform.position.x + offset.x + size.x * System.Math.Abs(transform.localScale.x) / 2; } }
-		internal float MinY { get { return transform.position.y + offset.y - size.y * System.Math.Abs(transform.localScale.y) / 2; } }
-		internal float MaxY { get { return transform.position.y + offset.y + size.y * System.Math.Abs(transform.localScale.y) / 2; } }
+		internal float MinX { get { return transform.position.x - size.x * System.Math.Abs(transform.localScale.x) / 2; } }
+		internal float MaxX { get { return transform.position.x + size.x * System.Math.Abs(transform.localScale.x) / 2; } }
+		internal float MinY { get { return transform.position.y - size.y * System.Math.Abs(transform.localScale.y) / 2; } }
+		internal float MaxY { get { return transform.position.y + size.y * System.Math.Abs(transform.localScale.y) / 2; } }
 	}
 
 	public class BoxCollider2D : Collider2D { }
 
 	public sealed class Rigidbody2D : Component
 	{
-		public float gravityScale = 1;
 		public Vector2 velocity;
 	}
 
@@ -56,7 +54,7 @@ namespace UnityEngine
 		{
 			foreach (var body in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody2D>().ToList())
 			{
-				body.velocity = new Vector2(body.velocity.x + gravity.x * body.gravityScale * Time.deltaTime, body.velocity.y + gravity.y * body.gravityScale * Time.deltaTime);
+				body.velocity = new Vector2(body.velocity.x + gravity.x * Time.deltaTime, body.velocity.y + gravity.y * Time.deltaTime);
 				body.transform.position = body.transform.position + (Vector3)(body.velocity * Time.deltaTime);
 			}
 		}
@@ -64,13 +62,11 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public bool isTrigger;
-		public Vector3 size = new Vector3(1, 1, 1);
 
 		internal static IEnumerable<Collider> All()
 		{
-			return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().Where(c => c.enabled && !c.destroyed);
+			return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().Where(c => !c.destroyed);
 		}
 
 		static bool Axis(float pa, float sa, float pb, float sb) { return System.Math.Abs(pa - pb) <= (System.Math.Abs(sa) + System.Math.Abs(sb)) / 2; }
@@ -78,8 +74,7 @@ namespace UnityEngine
 		internal static bool Overlap(Collider a, Collider b)
 		{
 			Vector3 pa = a.transform.position, pb = b.transform.position, sa = a.transform.localScale, sb = b.transform.localScale;
-			return Axis(pa.x, a.size.x * sa.x, pb.x, b.size.x * sb.x) && Axis(pa.y, a.size.y * sa.y, pb.y, b.size.y * sb.y)
-				&& Axis(pa.z, a.size.z * sa.z, pb.z, b.size.z * sb.z);
+			return Axis(pa.x, sa.x, pb.x, sb.x) && Axis(pa.y, sa.y, pb.y, sb.y) && Axis(pa.z, sa.z, pb.z, sb.z);
 		}
 	}
 

@@ -15,7 +15,6 @@ namespace UnityEngine.UI
 	public sealed class Text : Behaviour
 	{
 		public string text = "";
-		public Color color = Color.white;
 	}
 
 	public sealed class Image : Behaviour
