@@ -23,13 +23,7 @@ public class Game12Tests
 
 	static T Round<T>(int round) where T : Component { return Control.roundGames[round].GetComponent<T>(); }
 
-	static string Tap(Play play, GameObject go)
-	{
-		var p = go.transform.position;
-		return play.Do(string.Format(CultureInfo.InvariantCulture, "tapat {0} {1}", p.x, Screen.height - p.y));
-	}
-
-	static string TapAll(Play play, params GameObject[] objects) { return string.Concat(objects.Select(o => Tap(play, o))); }
+	static string TapAll(Play play, params GameObject[] objects) { return string.Concat(objects.Select(play.TapAt)); }
 
 	static int Value(GameObject number) { return int.Parse(number.GetComponent<TextMesh>().text); }
 
@@ -41,7 +35,7 @@ public class Game12Tests
 			case 0:
 				play.Do("wait 0.7");
 				var icons = Round<appearorder>(0).icons;
-				return right ? TapAll(play, icons) : Tap(play, icons[1]);
+				return right ? TapAll(play, icons) : play.TapAt(icons[1]);
 			case 1:
 				return play.Do("tap " + Round<colormost>(1).color.First(t => (t.tag == "CORRECT") == right).name);
 			case 2:
@@ -52,7 +46,7 @@ public class Game12Tests
 			case 4:
 				var numbers = (round == 3 ? Round<game12_numorder>(3).numbers : Round<game12_numrever>(4).numbers).OrderBy(Value).ToArray();
 				if (round == 4) Array.Reverse(numbers);
-				return right ? TapAll(play, numbers) : Tap(play, numbers.Last());
+				return right ? TapAll(play, numbers) : play.TapAt(numbers.Last());
 			case 5:
 				var target = GameObject.Find("target").GetComponent<SpriteRenderer>().sprite.name.Substring(3);
 				var cards = right ? new[] { target } : new[] { "0", "1", "2", "3", "4", "5" }.Where(c => c != target).Take(3);
@@ -62,7 +56,7 @@ public class Game12Tests
 				var seen = mems.Select(m => m.GetComponent<SpriteRenderer>().sprite.name).ToList();
 				play.Do("wait 3.55");
 				var asked = GameObject.Find("question").GetComponent<TextMesh>().text;
-				return Tap(play, mems[seen.FindIndex(s => asked == "Where was " + s + " ?" == right)]);
+				return play.TapAt(mems[seen.FindIndex(s => asked == "Where was " + s + " ?" == right)]);
 			case 7:
 				return play.Do("tap " + Round<game12_wronglogo>(7).signs.First(s => s.GetComponent<SpriteRenderer>().sprite.name.StartsWith("wrong") == right).name);
 			case 8:

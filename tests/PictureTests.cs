@@ -5,13 +5,6 @@ using Xunit;
 
 public class PictureTests
 {
-	/// <summary>A tap on a spot of the right-hand picture.</summary>
-	static string TapTwin(string spot)
-	{
-		var p = GameObject.Find("twin/" + spot).transform.position;
-		return System.FormattableString.Invariant($"tapat {p.x} {Screen.height - p.y}");
-	}
-
 	[Fact]
 	public void Game6IsWonByFiveFindsInEachPictureAndAFindCountsOnceInBoth()
 	{
@@ -19,13 +12,13 @@ public class PictureTests
 		var c = Play.Control<game6_control>();
 		play.Do("wait 0.4");
 		float end = c.endTime;
-		string output = play.Do("tap spot0", TapTwin("spot0"));
+		string output = play.Do("tap spot0") + play.TapAt(GameObject.Find("twin/spot0"));
 		Assert.Equal(1, c.found);
 		Assert.Equal(end, c.endTime);
 		Assert.True(GameObject.Find("picture/spot0").renderer.enabled);
 		Assert.True(GameObject.Find("twin/spot0").renderer.enabled);
 		output += play.Do("tap spot1", "tap spot2", "tap spot3", "tap spot4", "wait 0.7");
-		output += play.Do(TapTwin("spot0"));
+		output += play.TapAt(GameObject.Find("twin/spot0"));
 		Assert.True(GameObject.Find("picture/spot0").renderer.enabled);
 		output += play.Do("tap spot1", "tap spot2", "tap spot3", "tap spot4", "wait 0.4");
 		play.Ended(output, "youWin");

@@ -1,5 +1,6 @@
 // Test helper: a new run of the host's player on a fresh data folder, capturing what it prints.
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -33,6 +34,13 @@ public sealed class Play
 	{
 		var go = Engine.Objects.First(o => (o.GetComponent<UILabel>()?.text ?? o.GetComponent<TextMesh>()?.text)?.StartsWith(text) == true);
 		return Do("tap " + go.name);
+	}
+
+	/// <summary>Taps at an object's point on the screen (for objects that share a name or have no collider).</summary>
+	public string TapAt(GameObject go)
+	{
+		var p = go.transform.position;
+		return Do(string.Format(CultureInfo.InvariantCulture, "tapat {0} {1}", p.x, Screen.height - p.y));
 	}
 
 	public bool Active(string name) { return GameObject.Find(name) != null; }
