@@ -1,5 +1,6 @@
 // Tests of the rhythm game: the song list and the download dialog (FeelBeat), playing a song, the
 // pause and the end (ftb_play).
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -131,14 +132,20 @@ public class FtbPlayTests
 	static int Lit(Play play) { return Enumerable.Range(0, 3).Count(i => play.Get<Image>("star" + i).color.a == 1); }
 
 	[Fact]
-	public void ChartBuildsOrbsDoublesAndHoldsAndTheStartButtonWaitsForTheMp3()
+	public void ChartBuildsOrbsDoublesAndHoldsAndTheStartButtonWaitsForTheMp3OnADeviceWithADecimalComma()
 	{
-		var play = Song(0);
-		var orbs = Engine.Objects.Where(o => o.name.StartsWith("Orb ")).ToList();
-		Assert.Equal(14, orbs.Count);
-		Assert.Equal(2, orbs.Where(o => o.name == "Orb 10").Select(o => o.transform.position.x).Distinct().Count());
-		Assert.Equal("holdOrb", Orb("Orb 11").tag);
-		Assert.Equal(56, Orb("Orb 11").GetComponent<holdOrb>().myTrails.Length);
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			var play = Song(0);
+			var orbs = Engine.Objects.Where(o => o.name.StartsWith("Orb ")).ToList();
+			Assert.Equal(14, orbs.Count);
+			Assert.Equal(2, orbs.Where(o => o.name == "Orb 10").Select(o => o.transform.position.x).Distinct().Count());
+			Assert.Equal("holdOrb", Orb("Orb 11").tag);
+			Assert.Equal(56, Orb("Orb 11").GetComponent<holdOrb>().myTrails.Length);
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
 	}
 
 	[Fact]
@@ -179,6 +186,8 @@ public class FtbPlayTests
 		var trails = Orb("Orb 11").GetComponent<holdOrb>().myTrails;
 		Hit(play, "Orb 11", 0.15f, 1.7f);
 		Assert.All(trails, t => Assert.False(t.activeSelf));
+		// 56 trails with no miss as the tapped head leaves: 9 x1, 20 x2 from combo 10, 27 x3 from 30.
+		Assert.Equal("130", play.Text("score"));
 
 		play.Do("load ftb_play");
 		Started(play);

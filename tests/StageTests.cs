@@ -64,15 +64,18 @@ public class StageTests
 	}
 
 	[Fact]
-	public void Game5IsWonByTheHeaviestAndLostByAWrongPickOrTheClock()
+	public void Game5IsWonByTheHeaviestAndLostByAWrongPickOrTheClockAndThenEscapePausesNothing()
 	{
 		var play = new Play("game5");
 		var output = play.Do("wait 0.4");
 		for (int n = 0; n < 3; n++) output += play.Do("tap right", "wait 0.7");
 		Won(play, output);
+		Assert.DoesNotContain("Exception", play.Do("key escape"));
 
 		play.Do("load game5", "wait 0.4");
 		Lost(play, play.Do("tap wrong0"));
+		play.Do("key escape");
+		Assert.False(play.Active("pDialog"));
 		play.Do("load game5", "wait 11");
 		Assert.False(play.Active("lDialog"));
 		Lost(play, play.Do("wait 1.5"));

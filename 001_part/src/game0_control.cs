@@ -65,8 +65,8 @@ public class game0_control : MonoBehaviour {
 	}
 	
 	void Update () {
-		if (Input.GetKeyDown(KeyCode.Escape)) {
-			// The pause hides the current small game, and onResume shows it again.
+		if (Input.GetKeyDown(KeyCode.Escape) && progress < small.Length && small[randomArray[progress]].activeSelf) {
+			// The pause hides the small game in play, and onResume shows it again.
 			small[randomArray[progress]].SetActive(false);
 			pDialog.SetActive(true);
 		}

@@ -56,6 +56,11 @@ public class game0_small : MonoBehaviour {
 		watching = true;
 	}
 	
+	// A pause deactivates this game and stops a pending makeQuestion; resuming starts it again.
+	void OnEnable () {
+		if (!watching && !quizGroup.activeSelf) StartCoroutine(makeQuestion());
+	}
+	
 	// Update is called once per frame
 	void Update () {
 		if(watching) {

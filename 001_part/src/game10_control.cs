@@ -65,13 +65,13 @@ public class game10_control : MonoBehaviour {
 		opt = new int[4];
 		opt[0] = theCorrect;
 		
-		var shortArray = new int[songName.Length];
-		for(var i=0; i<songName.Length; i++) {
+		var shortArray = new int[songName.Length - 1];
+		for(var i=0; i<shortArray.Length; i++) {
 			shortArray[i] = i;
 		}
-		// Overwrites the correct song's slot with a random index so the wrong options leave it
-		// out; that random index can repeat another entry.
-		shortArray[theCorrect] = Random.Range(0, songName.Length);
+		// Every song but the correct one: the last song takes the correct one's slot, so the wrong
+		// options repeat none.
+		if (theCorrect < shortArray.Length) shortArray[theCorrect] = shortArray.Length;
 		
 		RandomizeArray(shortArray);
 		opt[1] = shortArray[0];

@@ -63,8 +63,8 @@ public class game11_control : MonoBehaviour {
 	}
 	
 	void Update () {
-		if (Input.GetKeyDown(KeyCode.Escape)) {
-			// Hides the current small game while paused, and onResume shows it again.
+		if (Input.GetKeyDown(KeyCode.Escape) && progress < small.Length && small[randomArray[progress]] != null) {
+			// Hides the small game in play while paused, and onResume shows it again.
 			small[randomArray[progress]].SetActive(false);
 			pDialog.SetActive(true);
 		}

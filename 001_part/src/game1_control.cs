@@ -69,11 +69,11 @@ public class game1_control : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Escape hides the current piece and opens the pause dialog; onResume shows the same piece
-	/// again. After the last piece progress equals small.Length.
+	/// Escape hides the piece in play and opens the pause dialog; onResume shows the same piece
+	/// again. Once a piece is destroyed, or after the last one, there is none to pause.
 	/// </summary>
 	public void Update () {
-		if (Input.GetKeyDown("escape")) {
+		if (Input.GetKeyDown("escape") && progress < small.Length && small[randomArray[progress]] != null) {
 			small[randomArray[progress]].SetActive(false);
 			pDialog.SetActive(true);
 		}

@@ -56,6 +56,11 @@ public class game1_tapbyorder : MonoBehaviour {
 		}
 	}
 	
+	// A pause deactivates this piece and stops cplSmall; resuming starts it again.
+	public void OnEnable () {
+		if (numberOfTap > 0 && count >= numberOfTap) StartCoroutine(cplSmall());
+	}
+	
 	public void hideUI () {
 		odBack.SetActive(false);
 		dps.text = "";

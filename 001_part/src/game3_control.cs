@@ -64,7 +64,7 @@ public class game3_control : MonoBehaviour {
 	}
 	
 	public void Update () {
-		if (Input.GetKeyDown("escape")) {
+		if (Input.GetKeyDown("escape") && progress < small.Length && small[randomArray[progress]].activeSelf) {
 			small[randomArray[progress]].SetActive(false);
 			pDialog.SetActive(true);
 		}

@@ -11,6 +11,7 @@ public class game3_small : MonoBehaviour {
 
 	public Sprite picked;
 	private bool canClick = true;
+	private bool rightPick;
 	
 	/// <summary>
 	/// The picked sprite marks the tapped option; collider 0 is the right one. canClick blocks
@@ -33,12 +34,18 @@ public class game3_small : MonoBehaviour {
 		}
 	}
 	
+	// A pause deactivates this piece and stops onAns; resuming runs it again for the same pick.
+	public void OnEnable () {
+		if (!canClick) StartCoroutine(onAns(rightPick));
+	}
+	
 	/// <summary>
 	/// Plays the sound, waits 1.7 seconds, hides the options, waits another second, then hides this
 	/// piece and reports the result.
 	/// </summary>
 	public IEnumerator onAns (bool dc) {
 		canClick = false;
+		rightPick = dc;
 		
 		audio.Play();
 		yield return new WaitForSeconds(1.7f);

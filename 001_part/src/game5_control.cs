@@ -85,8 +85,8 @@ public class game5_control : MonoBehaviour {
 	
 	//Update is called once per frame
 	public virtual void Update () {
-					if (Input.GetKeyDown(KeyCode.Escape)) {
-							// Hides the current round while the pause dialog is up; onResume shows
+					if (Input.GetKeyDown(KeyCode.Escape) && progress < small.Length && small[randomArray[progress]] != null) {
+							// Hides the round in play while the pause dialog is up; onResume shows
 							// it again.
 							small[randomArray[progress]].SetActive(false);
 							pDialog.SetActive(true);

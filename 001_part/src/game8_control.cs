@@ -94,8 +94,8 @@ public class game8_control : MonoBehaviour {
 				moreCard[moreCount].GetComponent<SpriteRenderer>().sprite = cardImg[picked];
 				moreCount ++;
 			}
-			showAll();
 			guessCount ++;
+			showAll();
 			if(guessCount >= 3){
 				// On the third miss, playing stays false, so no further taps are handled before
 				// the lose dialog.
@@ -127,13 +127,13 @@ public class game8_control : MonoBehaviour {
 			lessObj.SetActive(true);
 		if(moreCount >0)
 			moreObj.SetActive(true);
-		// The first branch shows "3 chances" before any guess. The other two cover one guess and
-		// two or more guesses.
-		if(guessCount <1)
+		// The first branch shows the chances left before any guess and after one miss. The other
+		// two cover two misses and three.
+		if(guessCount <2)
 			info.text = "guess the card i picked - you have " + (3-guessCount)+ " chances!";
-		if(guessCount == 1)
+		if(guessCount == 2)
 			info.text = "guess the card i picked - you have only 1 chance left!";
-		if(guessCount > 1)
+		if(guessCount > 2)
 			info.text = "Oh no!";
 	}
 	public void onResume(float resumeTime){

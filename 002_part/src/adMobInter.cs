@@ -18,8 +18,12 @@ public class adMobInter : MonoBehaviour
 
     void Start()
     {
-        // The Android ID is used on every platform; iOSAdmobID is never read.
+        // Each platform requests ads with its own ID.
+#if UNITY_IPHONE
+        theID = iOSAdmobID;
+#else
         theID = AndroidAdmobID;
+#endif
         this.interstitial = new InterstitialAd(theID);
 
         AdRequest request = new AdRequest.Builder()

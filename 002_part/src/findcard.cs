@@ -78,6 +78,8 @@ int life = 3;
 				{
 					order.GetComponent<TextMesh>().text = "last chance to find";
 				}
+				// The wrong card stays face up and can't be picked again.
+				cards[pick].collider2D.enabled = false;
 				playing = true;
 			}
 			else

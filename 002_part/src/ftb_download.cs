@@ -95,6 +95,7 @@ public class ftb_download : MonoBehaviour
             gDownloading.SetActive (false);
             gError.SetActive (true);
             errText.text = connection.error;
+            Screen.sleepTimeout = -2;
         } else {
             completeDownload = true;
             // The folder is created again in case it was removed after the home screen started.
@@ -117,6 +118,7 @@ public class ftb_download : MonoBehaviour
         if (connection != null) {
             connection.Dispose ();
         }
+        Screen.sleepTimeout = -2;
         cancelOnAsk ();
     }
 

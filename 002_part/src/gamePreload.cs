@@ -100,9 +100,9 @@ public class gamePreload : MonoBehaviour
         }
         float[] returnArr = new float[readData.Count];
         for (int i = 0; i < readData.Count; i++) {
-            // TryParse uses the current culture, so a decimal written with the wrong separator
-            // becomes 0.
-            float.TryParse ((string)readData [i], out returnArr [i]);
+            // The files write a decimal point, so they are read with the invariant culture whatever
+            // the device's locale.
+            float.TryParse ((string)readData [i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out returnArr [i]);
         }
         return returnArr;
     }

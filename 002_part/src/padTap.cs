@@ -49,6 +49,9 @@ public class padTap : MonoBehaviour
             } else if (theTag == "holdOrb") {
                 theTarget.GetComponent<holdOrb> ().imActivated = true;
                 theTarget.GetComponent<MeshRenderer> ().enabled = false;
+                // As after a tap: the head is no longer a target, and leaving the pad is no miss.
+                theTarget.tag = "Untagged";
+                theTarget = null;
 
                 CFX_SpawnSystem.GetNextObject (tapEff, true);
             }
