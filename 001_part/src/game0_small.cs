@@ -67,9 +67,9 @@ public class game0_small : MonoBehaviour {
 			if(Time.time <= timeWatch) {
 				
 				// Truncates toward zero, so "0" shows for the whole last second.
-				var pkTime = (int)(timeWatch - Time.time);
+				var countTime = (int)(timeWatch - Time.time);
 				
-				countdown.text = System.Convert.ToString(pkTime);
+				countdown.text = System.Convert.ToString(countTime);
 				
 				timePercen = (timeWatch - Time.time)/oriTime;
 				
@@ -94,9 +94,9 @@ public class game0_small : MonoBehaviour {
 		// Taps count only once the picture is gone; the index of the hit collider is the picked
 		// option.
 		if (Input.GetMouseButtonDown(0) && !watching) {
-			Vector2 theCollider = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 mousePosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			for(var i=0; i<button.Length; i++) {
-				if (button[i] == Physics2D.OverlapPoint(theCollider)) {
+				if (button[i] == Physics2D.OverlapPoint(mousePosition)) {
 					 onAnswer(i);
 				}
 			}

@@ -92,8 +92,8 @@ public class game10_control : MonoBehaviour {
 		audio.Play();
 		
 		endTime = Time.time + roundTime;
-		foreach (var qq in quizGroup)
-			qq.SetActive(true);
+		foreach (var group in quizGroup)
+			group.SetActive(true);
 		countScale.SetActive(true);
 		Vector3 scale = countScale.transform.localScale;
 		// The time bar starts empty and grows to 7.75 as roundTime runs out.
@@ -167,8 +167,8 @@ public class game10_control : MonoBehaviour {
 	public void hideAll () {
 		audio.Pause();
 		countScale.SetActive(false);
-		foreach (var qq in quizGroup)
-			qq.SetActive(false);
+		foreach (var group in quizGroup)
+			group.SetActive(false);
 	}
 	
 	public void onResume (float resumeTime) {
@@ -176,8 +176,8 @@ public class game10_control : MonoBehaviour {
 		// time left unchanged.
 		endTime += resumeTime - pauseTime;
 		
-		foreach (var qq in quizGroup)
-			qq.SetActive(true);
+		foreach (var group in quizGroup)
+			group.SetActive(true);
 		countScale.SetActive(true);
 		audio.Play();
 		

@@ -43,9 +43,9 @@ public class game3_small : MonoBehaviour {
 	/// Plays the sound, waits 1.7 seconds, hides the options, waits another second, then hides this
 	/// piece and reports the result.
 	/// </summary>
-	public IEnumerator onAns (bool dc) {
+	public IEnumerator onAns (bool right) {
 		canClick = false;
-		rightPick = dc;
+		rightPick = right;
 		
 		audio.Play();
 		yield return new WaitForSeconds(1.7f);
@@ -53,7 +53,7 @@ public class game3_small : MonoBehaviour {
 		for (int x=0; x < gr.Length; x++) gr[x].SetActive(false);
 		yield return new WaitForSeconds(1);
 		gameObject.SetActive(false);
-		if (dc) control.SendMessage("completeSmall");
+		if (right) control.SendMessage("completeSmall");
 		else control.SendMessage("youLose");
 	}
 	

@@ -79,22 +79,22 @@ public class game4 : MonoBehaviour {
 			// The grid is sized from screen height: cells are 5/21 of it, rows start at one sixth
 			// and are 5% taller than a cell, and the six columns are centered horizontally. At
 			// 1080 high that gives 257 pixel cells with rows 269 apart.
-			int rox = h/6;
-			int woy = (h*5/21);
-			int dis = (int)(woy*1.05f);
-			int ro1y = (w-woy*6)/2;
+			int rowTop = h/6;
+			int cellSize = (h*5/21);
+			int rowStep = (int)(cellSize*1.05f);
+			int columnLeft = (w-cellSize*6)/2;
 
 		
 			for (int x=0; x<18; x++) {
 			
 				if (x < 6) {
-					if (GUI.Button (new Rect (ro1y+x*woy, rox, woy, woy), flipToShow[x]))flipACard(x);
+					if (GUI.Button (new Rect (columnLeft+x*cellSize, rowTop, cellSize, cellSize), flipToShow[x]))flipACard(x);
 				} 
 				else if (x > 5 && x<12) {
-					if (GUI.Button (new Rect (ro1y+(x-6)*woy, rox+dis , woy, woy), flipToShow[x]))flipACard(x);
+					if (GUI.Button (new Rect (columnLeft+(x-6)*cellSize, rowTop+rowStep , cellSize, cellSize), flipToShow[x]))flipACard(x);
 				}
 				else if (x > 11) {
-					if (GUI.Button (new Rect (ro1y+(x-12)*woy, rox+dis*2, woy, woy), flipToShow[x]))flipACard(x);
+					if (GUI.Button (new Rect (columnLeft+(x-12)*cellSize, rowTop+rowStep*2, cellSize, cellSize), flipToShow[x]))flipACard(x);
 				}
 				
 			}

@@ -18,16 +18,16 @@ public class lDialog : MonoBehaviour {
 
 	void Update () {	
 		if(Input.GetMouseButtonDown(0)) {
-			Vector2 theCollider = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 mousePosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			
 			// Checks each tap against the buttons.
-			if (btQuit == Physics2D.OverlapPoint(theCollider)) {
+			if (btQuit == Physics2D.OverlapPoint(mousePosition)) {
 				loading.enabled = true;
 				Application.LoadLevel("Home");
 				gameObject.SetActive(false);
 			}
 			
-			if (btRetry == Physics2D.OverlapPoint(theCollider)) {
+			if (btRetry == Physics2D.OverlapPoint(mousePosition)) {
 				loading.enabled = true;
 				Application.LoadLevel(lvlRetry);
 				gameObject.SetActive(false);

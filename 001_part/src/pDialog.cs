@@ -20,22 +20,22 @@ public class pDialog : MonoBehaviour {
 
 	void Update () {	
 		if(Input.GetMouseButtonDown(0)) {
-			Vector2 theCollider = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 mousePosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			
 			
-			if (btQuit == Physics2D.OverlapPoint(theCollider)) {
+			if (btQuit == Physics2D.OverlapPoint(mousePosition)) {
 				loading.enabled = true;
 				Application.LoadLevel("Home");
 				gameObject.SetActive(false);
 			}
 			
-			if (btRetry == Physics2D.OverlapPoint(theCollider)) {
+			if (btRetry == Physics2D.OverlapPoint(mousePosition)) {
 				loading.enabled = true;
 				Application.LoadLevel(lvlRetry);
 				gameObject.SetActive(false);
 			}
 
-			if (btResume == Physics2D.OverlapPoint(theCollider)) {
+			if (btResume == Physics2D.OverlapPoint(mousePosition)) {
 				// The control object shifts its deadline using the resume time and its own pause
 				// time.
 				controlObject.SendMessage("onResume", Time.time);

@@ -66,16 +66,16 @@ public class youWin : MonoBehaviour {
 
 	void Update () {	
 		if(Input.GetMouseButtonDown(0)) {
-			Vector2 theCollider = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 mousePosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			
-			if (btQuit == Physics2D.OverlapPoint(theCollider)) {
+			if (btQuit == Physics2D.OverlapPoint(mousePosition)) {
 				loading.enabled = true;
 				hideText();
 				Application.LoadLevel("Home");
 				gameObject.SetActive(false);
 			}
 			
-			if (btRetry == Physics2D.OverlapPoint(theCollider)) {
+			if (btRetry == Physics2D.OverlapPoint(mousePosition)) {
 				loading.enabled = true;
 				hideText();
 				
@@ -83,7 +83,7 @@ public class youWin : MonoBehaviour {
 				gameObject.SetActive(false);
 			}
 			
-			if (btNext == Physics2D.OverlapPoint(theCollider)) {
+			if (btNext == Physics2D.OverlapPoint(mousePosition)) {
 				// The next scene is "game" plus gameCode + 1, and it is saved first so that
 				// scene's dialogs read the new code.
 				gameCode = gameCode + 1;

@@ -25,21 +25,21 @@ public class _EndFTB : MonoBehaviour
             PlayerPrefs.SetInt (keyBest, 0);
         }
 
-        int bestSocre = PlayerPrefs.GetInt (keyBest);
+        int bestScore = PlayerPrefs.GetInt (keyBest);
 
         string strInForm = string.Empty;
         // A zero score shows no stars, whatever numstar is.
         if (theScore <= 0) {
-            if (bestSocre <= 0) {
+            if (bestScore <= 0) {
                 strInForm = "NO SCORE :( ";
             } else {
-                strInForm = "NO SCORE :(\nBEST: " + bestSocre.ToString ();
+                strInForm = "NO SCORE :(\nBEST: " + bestScore.ToString ();
             }
         } else {
             // A tie with the best counts as not new, so the stored value is only replaced by a
             // strictly higher score.
-            if (theScore <= bestSocre) {
-                strInForm = "SCORE: " + theScore.ToString () + "\nBEST: " + bestSocre.ToString ();
+            if (theScore <= bestScore) {
+                strInForm = "SCORE: " + theScore.ToString () + "\nBEST: " + bestScore.ToString ();
             } else {
                 strInForm = "new best score: " + theScore.ToString ();
                 PlayerPrefs.SetInt (keyBest, theScore);

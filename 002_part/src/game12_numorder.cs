@@ -62,7 +62,7 @@ private bool playing;
 				if(numbers[i].collider2D == Physics2D.OverlapPoint(raycastPoint))
 				{
 					int num = int.Parse(numbers[i].GetComponent<TextMesh>().text);
-					bool isGreat = true;
+					bool isSmallest = true;
 					for(int a = 0; a < numbers.Length;a++)
 					{
 						// Hidden entries are compared too, which is why a tapped one gets its text
@@ -70,12 +70,12 @@ private bool playing;
 						int other =  int.Parse(numbers[a].GetComponent<TextMesh>().text);
 						if(num > other)
 						{
-							isGreat = false;
+							isSmallest = false;
 							break;
 						}
 					}
 					numbers[i].SetActive(false);
-					if(isGreat)
+					if(isSmallest)
 					{
 						count +=1;
 						// The text is raised to 100 so this entry no longer counts as smaller than

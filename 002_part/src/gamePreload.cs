@@ -69,9 +69,9 @@ public class gamePreload : MonoBehaviour
         float minimDurMake = (hOrbLength / 2) + (8 * hTrailLength);
         // Converts that length to seconds; with half orb 0.5, trail 0.25 and speed 10 this is 0.25
         // s.
-        float a = minimDurMake / moveSpeed;
+        float minimDurTime = minimDurMake / moveSpeed;
         for (int i = 0; i < beatDuration.Length; i++) {
-            if (beatDuration [i] >= a) {
+            if (beatDuration [i] >= minimDurTime) {
                 if (beatType [i] == 0) {
                     beatType [i] = 2;
                 } else if (beatType [i] == 1) {

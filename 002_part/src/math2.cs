@@ -28,13 +28,13 @@ public class math2 : MonoBehaviour {
                 numbers[1] = Random.Range(10, 99);
             }
             // 0 means addition, 1 subtraction; a subtraction may be negative.
-            int sthe = Random.Range(0, 2);
-            if (sthe == 0)
+            int firstSign = Random.Range(0, 2);
+            if (firstSign == 0)
             {
                 txt.text = (numbers[0]).ToString() + " + " + (numbers[1]).ToString() + " = ? ";
                 thecorrect = numbers[0] + numbers[1];
             }
-            if (sthe == 1)
+            if (firstSign == 1)
             {
                 txt.text = (numbers[0]).ToString() + " - " + (numbers[1]).ToString() + " = ? ";
                 thecorrect = numbers[0] - numbers[1];
@@ -55,56 +55,56 @@ public class math2 : MonoBehaviour {
                 numbers[1] = Random.Range(10, 99);
                 numbers[2] = Random.Range(10, 99);
             }
-            int sthe = Random.Range(0, 2);
-            if (sthe == 0)
+            int firstSign = Random.Range(0, 2);
+            if (firstSign == 0)
             {
-                int s1 = Random.Range(0, 2);
-                if (s1 == 0)
+                int secondSign = Random.Range(0, 2);
+                if (secondSign == 0)
                 {
                     txt.text = (numbers[0]).ToString() + " + " + (numbers[1]).ToString() + " + " + (numbers[2]).ToString() + " = ? ";
                     thecorrect = numbers[0] + numbers[1] + numbers[2];
                 }
-                else if (s1 == 1)
+                else if (secondSign == 1)
                 {
                     txt.text = (numbers[0]).ToString() + " + " + (numbers[1]).ToString() + " - " + (numbers[2]).ToString() + " = ? ";
                     thecorrect = numbers[0] + numbers[1] - numbers[2];
                 }
             }
-            if (sthe == 1)
+            if (firstSign == 1)
             {
-                int s1 = Random.Range(0, 2);
-                if (s1 == 0)
+                int secondSign = Random.Range(0, 2);
+                if (secondSign == 0)
                 {
                     txt.text = (numbers[0]).ToString() + " - " + (numbers[1]).ToString() + " + " + (numbers[2]).ToString() + " = ? ";
                     thecorrect = numbers[0] - numbers[1] + numbers[2];
                 }
-                else if (s1 == 1)
+                else if (secondSign == 1)
                 {
                     txt.text = (numbers[0]).ToString() + " - " + (numbers[1]).ToString() + " - " + (numbers[2]).ToString() + " = ? ";
                     thecorrect = numbers[0] - numbers[1] - numbers[2];
                 }
             }
         }
-        // Slot iran gets the answer; earlier slots get smaller values and later ones larger, so no
+        // answerSlot gets the answer; earlier slots get smaller values and later ones larger, so no
         // wrong option can equal it.
-        int iran = Random.Range(0, options.Length);
-         Debug.Log(iran.ToString() + " length " + options.Length.ToString());
+        int answerSlot = Random.Range(0, options.Length);
+         Debug.Log(answerSlot.ToString() + " length " + options.Length.ToString());
         for (int i = 0; i < options.Length; i++)
         {
             int iAnswer = 0;
             // Offset of 1 to 12, e.g. answer 15 could put 9 before it and 27 after it.
-            int iAr = Random.Range(1, 13);
-            if (i < iran)
+            int offset = Random.Range(1, 13);
+            if (i < answerSlot)
             {
-                iAnswer = thecorrect - iAr;
+                iAnswer = thecorrect - offset;
             }
-            else if (i == iran)
+            else if (i == answerSlot)
             {
                 iAnswer = thecorrect;
             }
-            else if (i > iran)
+            else if (i > answerSlot)
             {
-                iAnswer = thecorrect + iAr;
+                iAnswer = thecorrect + offset;
             }
             options[i].text = iAnswer.ToString();
         }

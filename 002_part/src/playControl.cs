@@ -48,13 +48,13 @@ public class playControl : MonoBehaviour
         // The chart moves toward the pad at the speed gamePreload set, so notes arrive on their
         // beats.
         vtMove = new Vector3 (0, 0, -moveSpeed);
-        float theDela = this.GetComponent<gamePreload> ().delayToStart;
+        float theDelay = this.GetComponent<gamePreload> ().delayToStart;
         // Song time starts after the countdown; the timer, pause window and end check are based on
         // it.
-        startSongTime = Time.time + theDela;
+        startSongTime = Time.time + theDelay;
 
-        this.GetComponent<ftb_songName> ().callToShow (theDela); 
-        StartCoroutine (toPlaySong (theDela));
+        this.GetComponent<ftb_songName> ().callToShow (theDelay); 
+        StartCoroutine (toPlaySong (theDelay));
 
         txtScore.text = "0";
         playing = true;
