@@ -36,8 +36,7 @@ public class game0_control : MonoBehaviour {
 	
 	IEnumerator callSmall() {
 		yield return new WaitForSeconds (0.3f);
-		var theProgress = randomArray[progress];
-		small[theProgress].SetActive(true);
+		small[randomArray[progress]].SetActive(true);
 	}
 	
 	IEnumerator completeSmall() {

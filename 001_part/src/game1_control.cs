@@ -35,8 +35,7 @@ public class game1_control : MonoBehaviour {
 	
 	public IEnumerator callSmall () {
 		yield return new WaitForSeconds(0.3f);
-		int dex = randomArray[progress];
-		small[dex].SetActive(true);
+		small[randomArray[progress]].SetActive(true);
 
 	}
 	

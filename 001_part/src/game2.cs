@@ -204,17 +204,16 @@ public class game2 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// rst is the resume time; the paused span is added to endTime so the pause costs no play time,
+	/// The paused span is added to endTime so the pause costs no play time,
 	/// e.g. pausing at 12 and resuming at 20 adds 8.
 	/// </summary>
-	public void onResume (float rst) {
+	public void onResume (float resumeTime) {
 		uiroot.SetActive(true);
 		btGroupd.SetActive(true);
 		timeBack.SetActive(true);
 		timeScale.SetActive(true);
 		
-		float resumeTime = rst-pauseTime;
-		endTime += resumeTime;
+		endTime += resumeTime - pauseTime;
 		playing = true;
 	}
 	

@@ -34,8 +34,7 @@ public class game3_control : MonoBehaviour {
 	/// </summary>
 	public IEnumerator callSmall () {
 		yield return new WaitForSeconds(0.3f);
-		int dex = randomArray[progress];
-		small[dex].SetActive(true);
+		small[randomArray[progress]].SetActive(true);
 
 	}
 	

@@ -47,9 +47,7 @@ public class game5_control : MonoBehaviour {
 
 			yield return new WaitForSeconds(0.3f);
 
-			int hx = randomArray[progress];
-
-			small[hx].SetActive(true);
+			small[randomArray[progress]].SetActive(true);
 	}
 
 	public virtual IEnumerator completeSmall (){

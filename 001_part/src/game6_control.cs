@@ -60,9 +60,7 @@ public class game6_control : MonoBehaviour {
 			endTime = Time.time+oriTime;
 			
 
-			int hx = randomArray[progress];
-
-			small[hx].SetActive(true);
+			small[randomArray[progress]].SetActive(true);
 
 			//let the player see the start!!
 			timeBack.SetActive(true);

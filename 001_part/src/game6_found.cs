@@ -19,14 +19,10 @@ public class game6_found : MonoBehaviour {
 			control.SendMessage("onFound");
 
 			//find the cloned to fix it...
-			string ba = clone.name;
-			string ab = this.gameObject.name;
-
 			// The twin is looked up by path: a child with this object's name under the clone's
 			// root.
-			string cn = ba + "/" + ab;
-			GameObject done = GameObject.Find(cn);
-			done.renderer.enabled = true;
-			done.collider2D.enabled = false;
+			GameObject twin = GameObject.Find(clone.name + "/" + this.gameObject.name);
+			twin.renderer.enabled = true;
+			twin.collider2D.enabled = false;
 	}
 }

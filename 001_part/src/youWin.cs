@@ -27,7 +27,7 @@ public class youWin : MonoBehaviour {
 		
 		lvlRetry = "game" + gameCode.ToString();
 		
-		( member.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer ).sprite = libMember[gameCode];
+		member.GetComponent<SpriteRenderer>().sprite = libMember[gameCode];
 		
 
 		

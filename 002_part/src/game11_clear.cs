@@ -7,8 +7,7 @@ public GameObject control;
 void Start ()
 	{
 		// Control sits two levels above this object; Start overwrites any inspector value.
-		GameObject parentObj = (GameObject) transform.gameObject.transform.parent.gameObject;
-		control = (GameObject)parentObj.transform.parent.gameObject;
+		control = transform.parent.parent.gameObject;
 	}
 
 void OnClick()

@@ -9,7 +9,7 @@ void OnClick()
 	{
 		// The parent object is sent before the character, so game11_small receives both in this
 		// order.
-		control.GetComponent("game11_small").SendMessage("iAmTheLastInput",this.transform.gameObject.transform.parent.gameObject);
+		control.GetComponent("game11_small").SendMessage("iAmTheLastInput",transform.parent.gameObject);
 		control.GetComponent("game11_small").SendMessage("onInput", theCharacter);
 	}
 /// <summary>

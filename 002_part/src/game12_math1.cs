@@ -85,7 +85,7 @@ bool playing = true;
 					else if(i == 3)
 					{
 					// Integer division, e.g. 7 / 2 gives 3.
-					ans = (int) (num1 / num2);
+					ans = num1 / num2;
 					}
 				checkKetQua(ans);
 				}

@@ -54,8 +54,7 @@ public class game12_yn : MonoBehaviour {
 	
 	void Start () {
 		theRandom = Random.Range(0,question.Length);
-		string textOfQuestion = ResolveTextSize(question[theRandom]);
-		txt.text = textOfQuestion;
+		txt.text = ResolveTextSize(question[theRandom]);
 	}
 	
 	void Update () {

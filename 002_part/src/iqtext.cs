@@ -57,8 +57,7 @@ public class iqtext : MonoBehaviour {
     void Start () {
         // Upper bound is exclusive, so every question can be chosen.
         theRandom = Random.Range(0, question.Length);
-        string textOfQuestion = ResolveTextSize(question[theRandom]);
-        txt.text = textOfQuestion;
+        txt.text = ResolveTextSize(question[theRandom]);
         choice[0].text = a0[theRandom];
         choice[1].text = a1[theRandom];
         choice[2].text = a2[theRandom];

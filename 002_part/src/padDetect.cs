@@ -33,8 +33,7 @@ public class padDetect : MonoBehaviour
                 // Trails are taken only when none are being tracked, so one hold is followed at a
                 // time.
                 if (pControl.trails.Length <= 0) {
-                    GameObject[] tempArr = other.transform.gameObject.GetComponent<holdOrb> ().myTrails;
-                    pControl.trails = tempArr;
+                    pControl.trails = other.transform.gameObject.GetComponent<holdOrb> ().myTrails;
                 }
             }
         } else if (theTag == "holdTrail" && pControl.holding) {
