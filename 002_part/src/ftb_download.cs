@@ -83,8 +83,8 @@ public class ftb_download : MonoBehaviour
         runningDownload = true;
         connection = new WWW (theLink);
 
-        // -1 keeps the screen awake and runInBackground keeps the download going while unfocused.
-        Screen.sleepTimeout = -1;
+        // The screen stays awake and runInBackground keeps the download going while unfocused.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Application.runInBackground = true;
         yield return connection;
 
@@ -95,7 +95,7 @@ public class ftb_download : MonoBehaviour
             gDownloading.SetActive (false);
             gError.SetActive (true);
             errText.text = connection.error;
-            Screen.sleepTimeout = -2;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
         } else {
             completeDownload = true;
             // The folder is created again in case it was removed after the home screen started.
@@ -103,8 +103,7 @@ public class ftb_download : MonoBehaviour
                 Directory.CreateDirectory (saveFolder);
             }
             File.WriteAllBytes (filePath, connection.bytes);
-            // -2 returns the sleep timeout to the system setting once the file is saved.
-            Screen.sleepTimeout = -2;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
 
             // Refreshes the list so the song now shows as available.
             mainControl.checkAvailable ();
@@ -118,7 +117,7 @@ public class ftb_download : MonoBehaviour
         if (connection != null) {
             connection.Dispose ();
         }
-        Screen.sleepTimeout = -2;
+        Screen.sleepTimeout = SleepTimeout.SystemSetting;
         cancelOnAsk ();
     }
 
@@ -136,7 +135,7 @@ public class ftb_download : MonoBehaviour
                 errText.text = connection.error;
             } else if (completeDownload) {
                 runningDownload = false;
-                Screen.sleepTimeout = -2;
+                Screen.sleepTimeout = SleepTimeout.SystemSetting;
                 mainControl.checkAvailable ();
                 cancelOnAsk ();
             }

@@ -1,5 +1,6 @@
-// Stand-in for Unity's static services: Time, Screen, Application, PlayerPrefs (kept in a file
-// under persistentDataPath), Random, Debug, Input, Camera, Resources, Social, StaticBatchingUtility.
+// Stand-in for Unity's static services: Time, Screen, SleepTimeout, Application, PlayerPrefs (kept
+// in a file under persistentDataPath), Random, Debug, Input, Camera, Resources, Social,
+// StaticBatchingUtility.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,7 +20,13 @@ namespace UnityEngine
 	{
 		public static int width { get { return 1280; } }
 		public static int height { get { return 720; } }
-		public static int sleepTimeout = -2;
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
 	}
 
 	public static class Application
