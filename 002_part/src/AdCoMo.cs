@@ -20,9 +20,6 @@ public class AdCoMo : MonoBehaviour
     private string Android_AdcolonyZoneID = "YOUR_ADCOLONY_ZONE_ID";
     public bool setUpOnStart = true;
 
-    public AdCoMo ()
-    {}
-
     void Start ()
     {
         // With setUpOnStart off, setUpAll must be called before avaiAdmob or avaiAdcolony, or the

@@ -9,10 +9,6 @@ public class _PauseFTB : MonoBehaviour
     public AdCoMo _ACM;
     public playControl pControl;
 
-    public _PauseFTB ()
-    {
-    }
-
     /// <summary>
     /// Runs on each activation, so each pause shows an ad if one is ready.
     /// </summary>

@@ -9,8 +9,6 @@ public class adMobBanner : MonoBehaviour {
 
     private BannerView bannerView;
 
-    public adMobBanner () {}
-
     // Use this for initialization
     void Start () {
         bannerView = new BannerView("YOUR_ADMOB_BANNER_UNIT_ID", AdSize.Banner, AdPosition.Bottom);

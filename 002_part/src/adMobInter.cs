@@ -12,10 +12,6 @@ public class adMobInter : MonoBehaviour
     private string AndroidAdmobID = "YOUR_ANDROID_ADMOB_INTERSTITIAL_ID";
     private string iOSAdmobID = "YOUR_IOS_ADMOB_INTERSTITIAL_ID";
 
-    public adMobInter()
-    {
-    }
-
     void Start()
     {
         // Each platform requests ads with its own ID.
